@@ -154,6 +154,7 @@ namespace NorConnect.Tests
         public void CompanyTakesItsNameAndItems()
         {
             var company = Company.CreateCompany("Fjordvik A/S");
+            Assert.Equal("Fjordvik A/S", company.Name);
             var changed = new List<string>();
             company.PropertyChanged += (s, e) => changed.Add(e.PropertyName);
             company.Name = "Fjordvik ApS";
