@@ -173,16 +173,14 @@ namespace NorConnect
         /// <returns></returns>
         public string ReturnURLDate(int index)
         {
-            string oDateFormats = "dd-MM-yyyy";
+            string dateFormat = "dd-MM-yyyy";
             
             // Needs exactly dd-MM-yyyy. An empty or differently formatted slot throws
             // FormatException.
-            DateTime dt2 = DateTime.ParseExact(Years[index], oDateFormats, System.Globalization.CultureInfo.CurrentCulture);
+            DateTime dt = DateTime.ParseExact(Years[index], dateFormat, System.Globalization.CultureInfo.CurrentCulture);
             // Month, day and year are joined without padding or separators, so 31-12-2023 becomes
             // "12312023".
-            string datetostring = dt2.Month.ToString() + dt2.Day.ToString() + dt2.Year.ToString();
-
-            return datetostring;
+            return dt.Month.ToString() + dt.Day.ToString() + dt.Year.ToString();
         }
         private bool _yearsetupLoaded;
         public bool YearsetupLoaded
