@@ -34,7 +34,7 @@ namespace NorConnect
         /// </summary>
         public string GetErrorText(HttpStatusCode statuscode)
         {
-            bool exit=false;
+            bool found=false;
             string outputtext = "";
             // Linear search in which the first matching record wins, so list order decides the
             // text when a code appears more than once.
@@ -42,13 +42,13 @@ namespace NorConnect
             {
                 if (rec.ErrorNumber == statuscode)
                 {
-                    exit = true;
+                    found = true;
                     outputtext = rec.ErrorOutputText;
                     break;
                 }
             }
 
-            if (exit == false)
+            if (found == false)
             {
                 outputtext = "Se fejlbeskrivelse nedenunder. Prøv igen. Kontakt eventuelt Fjordvik Data";
             }
