@@ -268,18 +268,18 @@ namespace NorConnect
 
         public string ReturnDateIntervalText(int index)
         {
-            string dt1 = "";
-            string dt2 = "";
+            string endText = "";
+            string startText = "";
             // Slots are read as period end dates, with the next index holding the previous period.
             // The start is the day after that earlier end.
             if ((Years[index] != null) && (Years[index] != ""))
             {
-                dt1 = Years[index];
+                endText = Years[index];
                 if ((index + 1 < Years.Length) && (Years[index + 1] != null) && (Years[index + 1] != ""))
                 {
                     DateTime dt = DateTime.Parse(Years[index + 1], System.Globalization.CultureInfo.CurrentCulture);
                     dt = dt.AddDays(1);
-                    dt2 = Convert.ToString(dt.Day).PadLeft(2, '0') + "-" + Convert.ToString(dt.Month).PadLeft(2, '0') + "-"
+                    startText = Convert.ToString(dt.Day).PadLeft(2, '0') + "-" + Convert.ToString(dt.Month).PadLeft(2, '0') + "-"
                                                                  + Convert.ToString(dt.Year);
                 } else
                 {
@@ -288,19 +288,19 @@ namespace NorConnect
                     DateTime dt = DateTime.Parse(Years[index], System.Globalization.CultureInfo.CurrentCulture);
                     dt = dt.AddYears(-1);
                     dt = dt.AddDays(1);
-                    dt2 = Convert.ToString(dt.Day).PadLeft(2, '0') + "-" + Convert.ToString(dt.Month).PadLeft(2, '0') + "-"
+                    startText = Convert.ToString(dt.Day).PadLeft(2, '0') + "-" + Convert.ToString(dt.Month).PadLeft(2, '0') + "-"
                                                                  + Convert.ToString(dt.Year);
 
                 }
 
             }
 
-            if ((dt1 != "")
-                && (dt2 != ""))
+            if ((endText != "")
+                && (startText != ""))
             {
                 // Result is "start..end", with the start zero-padded as dd-MM-yyyy and the end as
                 // stored, e.g. 01-01-2023..31-12-2023. It is empty when the slot is empty.
-                return dt2 + ".." + dt1;
+                return startText + ".." + endText;
             }
             return "";
         
